@@ -4,6 +4,15 @@ namespace SkypeChatExporter
     {
         private System.ComponentModel.IContainer components = null;
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -93,6 +102,7 @@ namespace SkypeChatExporter
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
             this.panel4.SuspendLayout();
             this.tabControl1.SuspendLayout();
+            this.SuspendLayout();
             // 
             // menuStrip1
             // 
@@ -724,6 +734,16 @@ namespace SkypeChatExporter
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(844, 477);
             this.tabControl1.TabIndex = 2;
+            // 
+            // SkypeChatExporter
+            // 
+            this.ClientSize = new System.Drawing.Size(844, 501);
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "SkypeChatExporter";
+            this.Text = "Skype Chat Viewer";
+            this.Load += new System.EventHandler(this.MainWindowForm_Load);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.contextMenuStrip1.ResumeLayout(false);
@@ -751,6 +771,8 @@ namespace SkypeChatExporter
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
             this.panel4.ResumeLayout(false);
             this.tabControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         private System.Windows.Forms.MenuStrip menuStrip1;
