@@ -53,9 +53,9 @@ namespace SkypeChatExporter.Tests
             Assert.Equal(new[] { "alice", "bob", "erin" }, Folders(dir));
             Assert.Equal("Alice Brown" + Environment.NewLine + "alice" + Environment.NewLine, File.ReadAllText(Path.Combine(dir, "alice", "info.txt")));
             string[] alice = Messages(Path.Combine(dir, "alice"));
-            Assert.Equal(3, alice.Length);
+            Assert.Equal(5, alice.Length);
             Assert.Equal("{\"timestamp\": 1500000000000,\"displayName\": \"Alice Brown\",\"username\":\"alice\", \"msgData\":\"Hello \\\"there\\\"\"}", alice[0]);
-            Assert.Contains("\"timestamp\": 1500000100000,\"displayName\": \"Me\",\"username\":\"me\", \"msgData\":\"hi back\"", alice[1]);
+            Assert.Contains("\"timestamp\": 1500000100000,\"displayName\": \"Me\",\"username\":\"me\", \"msgData\":\"hi back<e_m", alice[1]);
             Assert.Contains("\"timestamp\": 1500000200000", alice[2]);
             Assert.Empty(Directory.GetFiles(Path.Combine(dir, "erin"), "0.txt"));
             Assert.Contains(alice[2], printed);

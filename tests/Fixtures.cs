@@ -23,8 +23,10 @@ INSERT INTO Participants VALUES(6,'bob'),(6,'alice');
 CREATE TABLE Messages(chatname TEXT, timestamp INTEGER, from_dispname TEXT, author TEXT, body_xml TEXT);
 INSERT INTO Messages VALUES
 ('alice',1500000000,'Alice Brown','alice','Hello ""there""'),
-('alice',1500000100,'Me','me','hi back'),
+('alice',1500000100,'Me','me','hi back<e_m ts=""1"" a=""me""/>'),
 ('alice',1500000200,'Alice Brown','alice','<partlist type=""started"" alt=""""><part identity=""alice""><name>Alice Brown</name></part></partlist>'),
+('alice',1500000210,'Alice Brown','alice','<partlist type=""ended"" alt=""""><part identity=""alice""><name>Alice Brown</name></part></partlist>'),
+('alice',1500000220,'Alice Brown','alice','<URIObject type=""File.1""><Title>To view this shared file, go to: x</Title><OriginalName v=""report.pdf""/></URIObject>'),
 ('alice',1500000250,'Alice Brown','alice',NULL),
 ('bob',1500000050,'Bob Stone','bob','yo'),
 ('carol',1500000060,'Carol Gone','carol','bye'),
