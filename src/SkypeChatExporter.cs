@@ -594,7 +594,8 @@ namespace SkypeChatExporter
                     {
                         String participant = msg;
                         participant = participant.Substring(participant.IndexOf("<initiator>") + "<initiator>".Length);
-                        participant = parseDisplayName(participant.Substring(0, participant.IndexOf("</initiator>")));
+                        String participantID = participant.Substring(0, participant.IndexOf("</initiator>"));
+                        participant = parseDisplayName(participantID);
 
                         var eventType = EventType.ParticipantAdded;
                         var eventText = new StringBuilder(participant + " added ");
@@ -632,21 +633,11 @@ namespace SkypeChatExporter
                         //Trim back message.
                         msg = (!(ophSize > 1 || !endText.Equals(participant)) ? eventText.ToString() : eventText.ToString().Substring(0, eventText.ToString().LastIndexOf(",")));
 
-
-                        // In the mobile schemas the initiator is already a display name from the
-                        // lookup above, so it is not looked up a second time.
-                        if (this.databaseType_ == DatabaseType.Skype8x_Mobile || this.databaseType_ == DatabaseType.SkypeLite1x_Mobile)
-                        {
-                            lvi.Text = participant;
-                        }
-                        else
-                        {
-                            lvi.Text = parseDisplayName(participant);
-                        }
+                        lvi.Text = participant;
 
                         //Reset the sender of the message
                         message.sender = lvi.Text;
-                        message.senderID = participant;
+                        message.senderID = participantID;
                         lvi.BackColor = Color.Snow;
                     }
                     catch
@@ -725,20 +716,24 @@ namespace SkypeChatExporter
 
                 #endregion
                 #region Filter Emoticons
-                // Emoticon tags are removed whole. A tag is only removed when the first "/>" in
-                // the text comes after it.
+                // Emoticon tags are removed whole, each up to the "/>" that follows it. A tag with
+                // no "/>" after it gives the failure text below.
                 while (msg.Contains("<e_m ts="))
                 {
                     try
                     {
                         int i1 = msg.IndexOf("<e_m ts=");
-                        int i2 = msg.IndexOf("/>");
+                        int i2 = msg.IndexOf("/>", i1);
 
                         if (i2 > i1)
                         {
                             string res = msg.Substring(i1);
                             res = res.Substring(0, i2 - i1 + 2);
                             msg = msg.Replace(res, "");
+                        }
+                        else
+                        {
+                            throw new FormatException("Emoticon tag has no end.");
                         }
                     }
                     catch

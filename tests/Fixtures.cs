@@ -32,7 +32,9 @@ INSERT INTO Messages VALUES
 ('carol',1500000060,'Carol Gone','carol','bye'),
 ('dave',1500000070,'Dave Blocked','dave','spam'),
 ('#alice/$grp',1500000350,'Alice Brown','alice','<addmember><eventtime>1</eventtime><initiator>alice</initiator><target>bob</target></addmember>'),
-('#alice/$grp',1500000400,'Bob Stone','bob','group hello');";
+('#alice/$grp',1500000400,'Bob Stone','bob','group hello'),
+('#alice/$grp',1500000450,'Bob Stone','bob','see <Title/> here<e_m ts=""2""/>'),
+('#alice/$grp',1500000500,'Bob Stone','bob','broken<e_m ts=""3""');";
 
         public const string Lite = @"
 CREATE TABLE user(entry_id TEXT, first_name TEXT, last_name TEXT);

@@ -163,8 +163,8 @@ namespace SkypeChatExporter.Tests
 
                 Field<RadioButton>(form, "radioButton2").Checked = true;
                 DoubleClick(form, "Alice Brown, Bob Stone");
-                Assert.Equal("Messages for \"Alice Brown, Bob Stone\" x2", form.label4.Text);
-                Assert.Equal(new[] { "Participant: Alice Brown [alice]", "Participant: Bob Stone [bob]", "alice: Alice Brown added Bob Stone", "Bob Stone: group hello" }, Rows(form));
+                Assert.Equal("Messages for \"Alice Brown, Bob Stone\" x4", form.label4.Text);
+                Assert.Equal(new[] { "Participant: Alice Brown [alice]", "Participant: Bob Stone [bob]", "Alice Brown: Alice Brown added Bob Stone", "Bob Stone: group hello", "...: see <Title/> here", "...: Failed to remove emoticons from message." }, Rows(form));
             }
             using (var form = Open(Fixtures.Lite))
             {
@@ -209,6 +209,14 @@ namespace SkypeChatExporter.Tests
                 Assert.Equal("[" + time + "] Mia Self: hi alice" + Environment.NewLine, Copied(form, "copyFormattedMessageDataToolStripMenuItem_Click"));
                 Assert.Equal("hi alice", Copied(form, "copyMessageToolStripMenuItem_Click"));
                 Assert.Equal(time, Copied(form, "copyTimeOfMessageSendToolStripMenuItem_Click"));
+            }
+            using (var form = Open(Fixtures.Desktop))
+            {
+                Field<RadioButton>(form, "radioButton2").Checked = true;
+                DoubleClick(form, "Alice Brown, Bob Stone");
+                Select(form.listView1, 2);
+                Assert.Equal("Alice Brown", Copied(form, "copySenderDisplayNameToolStripMenuItem_Click"));
+                Assert.Equal("alice", Copied(form, "copySenderUsernameToolStripMenuItem_Click"));
             }
         }
 
