@@ -45,6 +45,11 @@ namespace SkypeChatExporter
         private Dictionary<string, string[]> particiapntCache = new Dictionary<string, string[]>();
         private Conversation currentConversation;
         /// <summary>
+        /// Held by a load and by the worker reading a conversation, so the two never share the
+        /// connection, the database type and the caches at the same time.
+        /// </summary>
+        private readonly object loadLock = new object();
+        /// <summary>
         /// Every message row of the open conversation, before the message filter is applied.
         /// </summary>
         public ListViewItem[] conversationMessages = new ListViewItem[0];
@@ -92,6 +97,7 @@ namespace SkypeChatExporter
         /// </summary>
         public void tryLoad(int displayType_, bool disposeCache = false)
         {
+            lock (loadLock)
             try
             {
                 // Must be reset before the probe below, because the probe only changes the type
@@ -1194,8 +1200,8 @@ namespace SkypeChatExporter
         }
 
         /// <summary>
-        /// Runs on the worker thread and only reads the database. All UI work happens in
-        /// RunWorkerCompleted.
+        /// Runs on the worker thread and only reads the database, under the lock that a load takes.
+        /// All UI work happens in RunWorkerCompleted.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -1203,7 +1209,8 @@ namespace SkypeChatExporter
 
             ConversationMessages result = new ConversationMessages();
             result.Conversation = c;
-            result.Messages = getSkypeMessages(c);
+            lock (loadLock)
+                result.Messages = getSkypeMessages(c);
             e.Result = result;
         }
 

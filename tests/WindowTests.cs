@@ -50,15 +50,18 @@ namespace SkypeChatExporter.Tests
 
         /// <summary>
         /// Double-clicks the conversation row that starts with the given text and waits for the
-        /// background load.
+        /// background load, doing whileLoading on each pass of the wait.
         /// </summary>
-        static void DoubleClick(SkypeChatExporter form, string row)
+        static void DoubleClick(SkypeChatExporter form, string row, Action whileLoading = null)
         {
             form.listViewConversations.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith(row)).Selected = true;
             Handle(form, "listViewConversations_DoubleClick");
             DateTime end = DateTime.Now.AddSeconds(20);
             while (!form.listView1.Enabled && DateTime.Now < end)
+            {
+                whileLoading?.Invoke();
                 Application.DoEvents();
+            }
             Assert.True(form.listView1.Enabled);
         }
 
@@ -165,6 +168,14 @@ namespace SkypeChatExporter.Tests
                 DoubleClick(form, "Alice Brown, Bob Stone");
                 Assert.Equal("Messages for \"Alice Brown, Bob Stone\" x4", form.label4.Text);
                 Assert.Equal(new[] { "Participant: Alice Brown [alice]", "Participant: Bob Stone [bob]", "Alice Brown: Alice Brown added Bob Stone", "Bob Stone: group hello", "...: see <Title/> here", "...: Failed to remove emoticons from message." }, Rows(form));
+            }
+            // Switching mode while a long conversation loads waits for it and leaves it whole.
+            using (var form = Open(Fixtures.Desktop + "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 20000) INSERT INTO Messages SELECT 'erin', i, 'Erin Quiet', 'erin', 'line' FROM n;"))
+            {
+                var modes = new[] { "radioButton3", "radioButton1" }.Select(n => Field<RadioButton>(form, n)).ToArray();
+                int switches = 0;
+                DoubleClick(form, "Erin Quiet", () => modes[switches++ % 2].Checked = true);
+                Assert.Equal("Messages for \"Erin Quiet\" x20000", form.label4.Text);
             }
             using (var form = Open(Fixtures.Lite))
             {
