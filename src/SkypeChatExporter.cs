@@ -852,7 +852,7 @@ namespace SkypeChatExporter
                         else
                         {
                             // Fallback for JSON stored as an escaped string. Here members appear
-                            // as \"MemberMri\":\"...\"}.
+                            // as \"MemberMri\":\"...\"}. An entry without that end is skipped.
                             string key = "\\\"MemberMri\\\":\\\"";
 
                             while (part.Contains(key))
@@ -863,7 +863,9 @@ namespace SkypeChatExporter
                                     id = id.Substring(0, id.IndexOf("\\\"}"));
                                     part = part.Substring(part.IndexOf(key + id + "\\\"}") + (key + id + "\"}").Length);
                                     l.Add(id);
-                                }catch{}
+                                }catch{
+                                    part = part.Substring(part.IndexOf(key) + key.Length);
+                                }
                             }
                         }
 
@@ -1097,7 +1099,8 @@ namespace SkypeChatExporter
 
         /// <summary>
         /// Reads every message of a conversation in display order. Messages with empty data are
-        /// dropped. 8.x rows match any nsp_pk that contains "C&lt;id&gt;" and are reversed after
+        /// dropped. 8.x rows match any nsp_pk that contains "C&lt;id&gt;" but no longer
+        /// conversation key that itself contains it ("C8:bob" for "C8:bo"), and are reversed after
         /// reading.
         /// </summary>
         private SkypeMessage[] getSkypeMessages(Conversation c)
@@ -1116,8 +1119,9 @@ namespace SkypeChatExporter
             }
             else if (this.databaseType_ == DatabaseType.Skype8x_Mobile)
             {
-                cmd.CommandText = "select * from messagesv12 where nsp_pk like @conversation";
+                cmd.CommandText = "select * from messagesv12 where nsp_pk like @conversation and not exists (select 1 from conversationsv13 o where instr(o.nsp_pk, @key) > 0 and o.nsp_pk <> @key and instr(messagesv12.nsp_pk, o.nsp_pk) > 0)";
                 cmd.Parameters.AddWithValue("@conversation", "%C" + c.Identity + "%");
+                cmd.Parameters.AddWithValue("@key", "C" + c.Identity);
             }
 
             SQLiteDataReader rd = cmd.ExecuteReader();

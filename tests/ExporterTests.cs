@@ -87,8 +87,9 @@ namespace SkypeChatExporter.Tests
 
             Run(db, dir);
 
-            // carol is blocked and nobody has no profile row.
-            Assert.Equal(new[] { "8-alice", "8-bob" }, Folders(dir));
+            // carol is blocked and nobody has no profile row; bo holds none of bob's messages.
+            Assert.Equal(new[] { "8-alice", "8-bo", "8-bob" }, Folders(dir));
+            Assert.Single(Messages(Path.Combine(dir, "8-bo")));
             string[] alice = Messages(Path.Combine(dir, "8-alice"));
             Assert.Equal(new[] { "first", "second", "third" }, alice.Select(m => m.Substring(m.LastIndexOf(":\"") + 2).TrimEnd('"', '}')).ToArray());
             Assert.StartsWith("{\"timestamp\": 1514862245000,\"displayName\": \"Alice Brown\"", alice[0]);

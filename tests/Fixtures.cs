@@ -57,13 +57,15 @@ INSERT INTO chatItem VALUES
 
         public const string Mobile8 = @"
 CREATE TABLE profilecachev8(nsp_pk TEXT, nsp_data TEXT);
-INSERT INTO profilecachev8 VALUES('C8:alice','{""isBlocked"":false,""x"":1}'),('C8:bob','{""isBlocked"":false,""x"":1}'),('C8:carol','{""isBlocked"":true,""x"":1}');
+INSERT INTO profilecachev8 VALUES('C8:alice','{""isBlocked"":false,""x"":1}'),('C8:bob','{""isBlocked"":false,""x"":1}'),('C8:bo','{""isBlocked"":false,""x"":1}'),('C8:carol','{""isBlocked"":true,""x"":1}');
 CREATE TABLE miniprofilecachev8(nsp_pk TEXT, nsp_data TEXT);
-INSERT INTO miniprofilecachev8 VALUES('C8:alice','{""dn"":""Alice Brown"",""x"":1}'),('C8:bob','{""dn"":""Bob Stone"",""x"":1}'),('C8:carol','{""dn"":""Carol Gone"",""x"":1}');
+INSERT INTO miniprofilecachev8 VALUES('C8:alice','{""dn"":""Alice Brown"",""x"":1}'),('C8:bob','{""dn"":""Bob Stone"",""x"":1}'),('C8:bo','{""dn"":""Bo Tall"",""x"":1}'),('C8:carol','{""dn"":""Carol Gone"",""x"":1}');
 CREATE TABLE conversationsv13(nsp_pk TEXT, nsp_data TEXT);
 INSERT INTO conversationsv13 VALUES
 ('C8:alice','{""composetime"":""2018-01-02T03:04:05.000Z"",""x"":1}'),
 ('C8:bob','{""composetime"":""2018-01-01T03:04:05.000Z"",""x"":1}'),
+('C8:bo','{""composetime"":""2018-01-01T02:04:05.000Z"",""x"":1}'),
+('C19:esc@thread.skype','{""composetime"":""2018-01-02T00:04:05.000Z"",""props"":""[{\""MemberMri\"":\""8:alice\""},{\""MemberMri\"":\""8:bob\""]"",""x"":1}'),
 ('C8:carol','{""composetime"":""2018-01-04T03:04:05.000Z"",""x"":1}'),
 ('C8:nobody','{""composetime"":""2018-01-05T03:04:05.000Z"",""x"":1}'),
 ('C19:grp@thread.skype','{""composetime"":""2018-01-03T03:04:05.000Z"",""_threadMembers"":[{""id"":""8:bob"",""role"":""User""},{""id"":""8:alice"",""role"":""User""}],""x"":1}');
@@ -73,6 +75,8 @@ INSERT INTO messagesv12 VALUES
 ('C8:alice#2','{""from"":""" + From + @"8:me"",""content"":""second"",""type"":""Message"",""composetime"":""2018-01-02T03:05:05.000Z"",""x"":1}'),
 ('C8:alice#1','{""from"":""" + From + @"8:alice"",""content"":""first"",""type"":""Message"",""composetime"":""2018-01-02T03:04:05.000Z"",""x"":1}'),
 ('C8:bob#1','{""from"":""" + From + @"8:bob"",""content"":""yo"",""type"":""Message"",""composetime"":""2018-01-01T03:04:05.000Z"",""x"":1}'),
+('C8:bo#1','{""from"":""" + From + @"8:bo"",""content"":""short"",""type"":""Message"",""composetime"":""2018-01-01T02:04:05.000Z"",""x"":1}'),
+('C19:esc@thread.skype#1','{""from"":""" + From + @"8:alice"",""content"":""escaped"",""type"":""Message"",""composetime"":""2018-01-02T00:04:05.000Z"",""x"":1}'),
 ('C8:carol#1','{""from"":""" + From + @"8:carol"",""content"":""blocked"",""type"":""Message"",""composetime"":""2018-01-04T03:04:05.000Z"",""x"":1}'),
 ('C19:grp@thread.skype#1','{""from"":""" + From + @"8:bob"",""content"":""group hello"",""type"":""Message"",""composetime"":""2018-01-03T03:04:05.000Z"",""x"":1}');";
 

@@ -82,7 +82,7 @@ namespace SkypeChatExporter.Tests
         [Fact]
         public void BrowseLoadsEachLayoutAndTitlesTheTab()
         {
-            var layouts = new[] { Tuple.Create(Fixtures.Desktop, "[Desktop]", 3), Tuple.Create(Fixtures.Lite, "[Mobile Lite]", 3), Tuple.Create(Fixtures.Mobile8, "[Mobile]", 2) };
+            var layouts = new[] { Tuple.Create(Fixtures.Desktop, "[Desktop]", 3), Tuple.Create(Fixtures.Lite, "[Mobile Lite]", 3), Tuple.Create(Fixtures.Mobile8, "[Mobile]", 3) };
             foreach (var layout in layouts)
             {
                 using (var form = Open(layout.Item1))
@@ -244,7 +244,9 @@ namespace SkypeChatExporter.Tests
                 Assert.Equal("Alice Brown", Copied(form, "copyContactDisplayNameToolStripMenuItem_Click"));
                 Assert.Equal("alice", Copied(form, "copyContactUsernameToolStripMenuItem_Click"));
 
+                // The escaped group's second member has no end, and is left out.
                 Field<RadioButton>(form, "radioButton2").Checked = true;
+                Assert.Equal(new[] { "Bob Stone, Alice Brown", "Alice Brown" }, Conversations(form));
                 Select(form.listViewConversations, 0);
                 Handle(form, "contextMenuStrip2_Opening", new CancelEventArgs());
                 Assert.False(menu[0].Available);
