@@ -111,7 +111,10 @@ namespace SkypeChatExporter
                     particiapntCache.Clear();
                 }
                 listViewConversations.Items.Clear();
-                // A new connection is built on every load, whether or not the file exists.
+                // A new connection is built on every load, whether or not the file exists. The
+                // previous one is closed first.
+                if (connection != null)
+                    connection.Dispose();
                 connection = new SQLiteConnection("data source=" + textBoxDataBasePath);
 
                 if (File.Exists(textBoxDataBasePath))
@@ -120,8 +123,9 @@ namespace SkypeChatExporter
                     {
                         connection.Open();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
                         return;
                     }
                     // The mode controls are disabled while loading and turned back on after the
@@ -294,8 +298,8 @@ namespace SkypeChatExporter
                                             {
                                                 // Image indices: 4 is an unavailable contact, 0 is
                                                 // at or over the threshold, 1 is under it, and 2 is
-                                                // a group. contextMenuStrip2_Opening reads 0 and 1
-                                                // as "single contact".
+                                                // a group. contextMenuStrip2_Opening reads 0, 1
+                                                // and 4 as "single contact".
                                                 if (!contactAvailable)
                                                 {
                                                     int mode = lvi.ImageIndex = lvi.StateImageIndex = 4;
@@ -706,6 +710,8 @@ namespace SkypeChatExporter
                         // Moves past the current entry so the loop moves on. If no "/>" follows,
                         // the catch replaces msg with a message that contains no "<c ", which ends
                         // the loop.
+                        if (msg.IndexOf("/>") == -1)
+                            throw new FormatException("Contact entry has no end.");
                         msg = msg.Substring(msg.IndexOf("/>") + 2);
                         lvi.BackColor = Color.Snow;
                     }
@@ -1175,6 +1181,8 @@ namespace SkypeChatExporter
                     messages.Add(message);
                 }
             }
+            rd.Dispose();
+            cmd.Dispose();
             var iMessages = messages.ToArray();
             if (this.databaseType_ == DatabaseType.Skype8x_Mobile)
             {
@@ -1670,7 +1678,7 @@ namespace SkypeChatExporter
             {
                 var username = new DirectoryInfo(dir);
 
-                if (!Regex.Match(username.Name, @"content|pictures|dbtemp|shared.*|My Skype Received Files", RegexOptions.IgnoreCase).Success && System.IO.File.Exists(username.FullName + "\\main.db"))
+                if (!Regex.Match(username.Name, @"^(content|pictures|dbtemp|shared.*|My Skype Received Files)$", RegexOptions.IgnoreCase).Success && System.IO.File.Exists(username.FullName + "\\main.db"))
                 {
                     var fileUsername = new ToolStripMenuItem();
                     fileUsername.Text = username.Name + "\\main.db";
@@ -1818,7 +1826,7 @@ namespace SkypeChatExporter
         }
 
         /// <summary>
-        /// The menu is cancelled when the selection mixes image types. Images 0 and 1 show the
+        /// The menu is cancelled when the selection mixes image types. Images 0, 1 and 4 show the
         /// contact copy items, and any other image shows the group items.
         /// </summary>
         private void contextMenuStrip2_Opening(object sender, CancelEventArgs e)
@@ -1836,7 +1844,7 @@ namespace SkypeChatExporter
                     previousMode = selectedItem.ImageIndex;
                 }
 
-                if (previousMode == 0 || previousMode == 1)
+                if (previousMode == 0 || previousMode == 1 || previousMode == 4)
                 {
                     this.copyContactDisplayNameToolStripMenuItem.Visible = true;
                     this.copyContactUsernameToolStripMenuItem.Visible = true;
