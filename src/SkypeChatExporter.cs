@@ -45,8 +45,8 @@ namespace SkypeChatExporter
         private Dictionary<string, string[]> particiapntCache = new Dictionary<string, string[]>();
         private Conversation currentConversation;
         /// <summary>
-        /// Held by a load and by the worker reading a conversation, so the two never share the
-        /// connection, the database type and the caches at the same time.
+        /// Held by a load, by an export's reads and by the worker reading a conversation, so no two
+        /// of them share the connection, the database type and the caches at the same time.
         /// </summary>
         private readonly object loadLock = new object();
         /// <summary>
@@ -1458,15 +1458,19 @@ namespace SkypeChatExporter
         /// Writes a conversation into directory\&lt;name&gt;. The name is the id with \ / : * " |
         /// &gt; &lt; ? replaced by '-', for example "8:alice" gives "8-alice", and type 3 adds
         /// "-Broken Log". info.txt holds the display name and the identity. Messages go to 0.txt,
-        /// 1.txt and so on in display order, and existing files are overwritten.
+        /// 1.txt and so on in display order, and existing files are overwritten. Its reads wait for a
+        /// conversation that the worker is loading.
         /// </summary>
         public void exportConversation(Conversation c, string directory)
         {
             System.IO.Directory.CreateDirectory(directory);
-            SkypeMessage[] messages = getSkypeMessages(c);
+            SkypeMessage[] messages;
+            lock (loadLock)
+                messages = getSkypeMessages(c);
             string path = directory + "\\" + (c.DisplayName + (c.getType() == 3 ? "-Broken Log" : "")).Replace("\\", "-").Replace("/", "-").Replace(":", "-").Replace("*", "-").Replace("\"", "-").Replace("|", "-").Replace(">", "-").Replace("<", "-").Replace("?", "-") + "\\";
             System.IO.Directory.CreateDirectory(path);
             path = directory + "\\" + (c.DisplayName + (c.getType() == 3 ? "-Broken Log" : "")).Replace("\\", "-").Replace("/", "-").Replace(":", "-").Replace("*", "-").Replace("\"", "-").Replace("|", "-").Replace(">", "-").Replace("<", "-").Replace("?", "-") + "\\info.txt";
+            lock (loadLock)
             using (StreamWriter sw = new StreamWriter(path))
             {
                 sw.WriteLine(parseDisplayName(c.DisplayName));

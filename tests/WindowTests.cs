@@ -270,6 +270,18 @@ namespace SkypeChatExporter.Tests
                 Assert.Equal(new[] { "8-alice" }, Directory.GetDirectories(dir).Select(Path.GetFileName).ToArray());
                 Assert.Contains("\"msgData\":\"third\"", File.ReadAllText(Path.Combine(dir, "8-alice", "2.txt")));
             }
+            // An export while the same conversation loads names every sender in both.
+            using (var form = Open(Fixtures.Lite + "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 3000) INSERT INTO chatItem SELECT '8:alice', '8:p' || i, 'x', i FROM n; INSERT INTO person SELECT DISTINCT person_id, 'P', 'N', 'PSTN' FROM chatItem WHERE person_id LIKE '8:p%';"))
+            {
+                string dir = Fixtures.NewFolder();
+                // The load has cached the senders' names; dropping them makes both reads look them up.
+                var names = Field<System.Collections.Generic.Dictionary<string, string>>(form, "parseCache");
+                foreach (string id in names.Keys.Where(k => k.StartsWith("8:p")).ToArray())
+                    names.Remove(id);
+                DoubleClick(form, "Alice Brown", () => { if (Directory.GetDirectories(dir).Length == 0) form.exportConversation(form.listViewConversations.SelectedItems[0].Tag as Conversation, dir); });
+                Assert.DoesNotContain(Rows(form), r => r.StartsWith("8:"));
+                Assert.DoesNotContain(Directory.GetFiles(Path.Combine(dir, "8-alice")).Select(File.ReadAllText), m => m.Contains("\"displayName\": \"8:"));
+            }
         }
 
         [Fact]
