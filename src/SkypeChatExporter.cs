@@ -42,7 +42,7 @@ namespace SkypeChatExporter
         /// Conversation id to its participant ids. Failed lookups are stored as empty arrays, so
         /// they are not queried again.
         /// </summary>
-        private Dictionary<string, string[]> particiapntCache = new Dictionary<string, string[]>();
+        private Dictionary<string, string[]> participantCache = new Dictionary<string, string[]>();
         private Conversation currentConversation;
         /// <summary>
         /// Held by a load, by an export's reads and by the worker reading a conversation, so no two
@@ -108,7 +108,7 @@ namespace SkypeChatExporter
                     // Both caches are keyed by ids that are only meaningful inside one file. They
                     // must be cleared when a different file is opened.
                     parseCache.Clear();
-                    particiapntCache.Clear();
+                    participantCache.Clear();
                 }
                 listViewConversations.Items.Clear();
                 // A new connection is built on every load, whether or not the file exists. The
@@ -247,10 +247,10 @@ namespace SkypeChatExporter
                             bool typeResolved = this.databaseType_ == DatabaseType.Skype7x_Desktop;
                             if (!typeResolved)
                             {
-                                int isIndexOfColon = c.DisplayName.IndexOf(':');
-                                if (isIndexOfColon != -1)
+                                int colonIndex = c.DisplayName.IndexOf(':');
+                                if (colonIndex != -1)
                                 {
-                                    c.setType(int.Parse(c.DisplayName.Substring(0, isIndexOfColon)));
+                                    c.setType(int.Parse(c.DisplayName.Substring(0, colonIndex)));
                                     typeResolved = true;
                                 }
                             }
@@ -336,11 +336,11 @@ namespace SkypeChatExporter
                                             // are read.
                                             String[] ppnts = new String[0];
                                             if (databaseType_ == DatabaseType.Skype7x_Desktop)
-                                                ppnts = parseParticiapnts(rd2["id"].ToString());
+                                                ppnts = parseParticipants(rd2["id"].ToString());
                                             else if (databaseType_ == DatabaseType.Skype8x_Mobile)
-                                                ppnts = parseParticiapnts('C'+c.DisplayName);
+                                                ppnts = parseParticipants('C'+c.DisplayName);
                                             else
-                                                ppnts = parseParticiapnts(c.DisplayName);
+                                                ppnts = parseParticipants(c.DisplayName);
 
                                             StringBuilder name = new StringBuilder();
                                             // At most six participants make up a group's title
@@ -616,23 +616,23 @@ namespace SkypeChatExporter
                             eventText = new StringBuilder(participant + " removed ");
                         }
 
-                        int ophSize = 0;
+                        int targetCount = 0;
                         String endText = "";
 
                         // Each pass moves msg past one target, so the loop ends when no "<target>"
                         // is left.
                         while (msg.Contains("<target>"))
                         {
-                            ophSize++;
+                            targetCount++;
                             msg = msg.Substring(msg.IndexOf("<target>") + "<target>".Length);
-                            string opp = parseDisplayName(msg.Substring(0, msg.IndexOf("</target>")));
+                            string targetName = parseDisplayName(msg.Substring(0, msg.IndexOf("</target>")));
                             msg = msg.Substring(msg.IndexOf("</target>"));
 
-                            eventText.Append(opp + ", ");
-                            endText = opp;
+                            eventText.Append(targetName + ", ");
+                            endText = targetName;
                         }
 
-                        if (ophSize == 1 && endText.Equals(participant))
+                        if (targetCount == 1 && endText.Equals(participant))
                         {
                             if (eventType == EventType.ParticipantAdded)
                                 eventText = new StringBuilder(participant + " has joined the conversation");
@@ -641,7 +641,7 @@ namespace SkypeChatExporter
                         }
 
                         //Trim back message.
-                        msg = (!(ophSize > 1 || !endText.Equals(participant)) ? eventText.ToString() : eventText.ToString().Substring(0, eventText.ToString().LastIndexOf(",")));
+                        msg = (!(targetCount > 1 || !endText.Equals(participant)) ? eventText.ToString() : eventText.ToString().Substring(0, eventText.ToString().LastIndexOf(",")));
 
                         lvi.Text = participant;
 
@@ -792,11 +792,11 @@ namespace SkypeChatExporter
         /// Returns participant ids for one conversation, cached per id. On any error it shows the
         /// exception and caches an empty array.
         /// </summary>
-        private String[] parseParticiapnts(String conversationId)
+        private String[] parseParticipants(String conversationId)
         {
             try
             {
-                if (!particiapntCache.ContainsKey(conversationId))
+                if (!participantCache.ContainsKey(conversationId))
                 {
                     if (this.databaseType_ == DatabaseType.Skype7x_Desktop)
                     {
@@ -809,7 +809,7 @@ namespace SkypeChatExporter
                         {
                             l.Add(rd["identity"].ToString());
                         }
-                        particiapntCache.Add(conversationId, l.ToArray()); //cache for the future.
+                        participantCache.Add(conversationId, l.ToArray()); //cache for the future.
                         return l.ToArray();
                     }
                     else if (this.databaseType_ == DatabaseType.SkypeLite1x_Mobile)
@@ -823,7 +823,7 @@ namespace SkypeChatExporter
                         {
                             l.Add(rd["person_id"].ToString());
                         }
-                        particiapntCache.Add(conversationId, l.ToArray()); //cache for the future.
+                        participantCache.Add(conversationId, l.ToArray()); //cache for the future.
                         return l.ToArray();
 
                     }
@@ -875,7 +875,7 @@ namespace SkypeChatExporter
                             }
                         }
 
-                        particiapntCache.Add(conversationId, l.ToArray()); //cache for the future.
+                        participantCache.Add(conversationId, l.ToArray()); //cache for the future.
                         return l.ToArray();
                     }
                     else
@@ -885,14 +885,14 @@ namespace SkypeChatExporter
                 }
                 else
                 {
-                    return particiapntCache[conversationId];
+                    return participantCache[conversationId];
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
-                if (!particiapntCache.ContainsKey(conversationId))
-                    particiapntCache.Add(conversationId, new string[0]);
+                if (!participantCache.ContainsKey(conversationId))
+                    participantCache.Add(conversationId, new string[0]);
                 return new string[0];
             }
         }
@@ -976,12 +976,12 @@ namespace SkypeChatExporter
 
                         rd.Read(); //There should only ever be one person per entry_id
 
-                        String joint = rd["nsp_data"].ToString();
+                        String json = rd["nsp_data"].ToString();
                         //Skype 8 stores its data as JSON
                         String dName = rd["nsp_data"].ToString(); //Note this is a conversion of the "dn" (display name) JSON based first props/last props.
                         // Reads the "dn" value up to the next "\",\"" text. If the key is missing,
                         // this picks the wrong text or throws, and the catch then caches the id.
-                        dName = joint.Substring(joint.IndexOf("dn\":\"") + "dn\":\"".Length);
+                        dName = json.Substring(json.IndexOf("dn\":\"") + "dn\":\"".Length);
                         dName = dName.Substring(0, dName.IndexOf("\",\""));
 
 
@@ -1033,9 +1033,9 @@ namespace SkypeChatExporter
                 SQLiteDataReader rd = cmd.ExecuteReader();
                 if (rd.Read())
                 {
-                    int che = int.Parse(rd["availability"].ToString());
-                    int ty = int.Parse(rd["type"].ToString());
-                    if (che == 8 || che == 9 || che == 0 || ty == 10)
+                    int availability = int.Parse(rd["availability"].ToString());
+                    int contactType = int.Parse(rd["type"].ToString());
+                    if (availability == 8 || availability == 9 || availability == 0 || contactType == 10)
                         return 0;
                     return 1;
                 }
@@ -1157,23 +1157,23 @@ namespace SkypeChatExporter
                     // The sender id comes right after this fixed contacts URL inside the 8.x JSON.
                     // Messages whose "from" uses another form do not parse.
                     String from = "\"from\":\"https://ch1-client-s.gateway.messenger.live.com/v1/users/ME/contacts/";
-                    String parser = text.Substring(text.IndexOf(from) + from.Length);
-                    parser = parser.Substring(0, parser.IndexOf("\""));
+                    String senderId = text.Substring(text.IndexOf(from) + from.Length);
+                    senderId = senderId.Substring(0, senderId.IndexOf("\""));
 
                     String content = "\"content\":\"";
-                    String parser2 = text.Substring(text.IndexOf(content) + content.Length);
+                    String contentText = text.Substring(text.IndexOf(content) + content.Length);
                     // Content runs up to the first "\",\"type\":\"" text, so the text stays in its
                     // escaped JSON form. translateMessages expects this form.
-                    parser2 = parser2.Substring(0, parser2.IndexOf("\",\"type\":\""));
+                    contentText = contentText.Substring(0, contentText.IndexOf("\",\"type\":\""));
 
                     String dateMsg = "\"composetime\":\"";
                     String dateParsed = text.Substring(text.IndexOf(dateMsg) + dateMsg.Length);
                     dateParsed = dateParsed.Substring(0, dateParsed.IndexOf("\",\""));
 
-                    message.sender = parseDisplayName(parser);
-                    message.senderID = parser;
+                    message.sender = parseDisplayName(senderId);
+                    message.senderID = senderId;
                     message.setDate(dateParsed, this.databaseType_);
-                    message.setData(parser2);
+                    message.setData(contentText);
                 }
 
                 if (message.msgData.Length > 0)
@@ -1197,17 +1197,17 @@ namespace SkypeChatExporter
         /// </summary>
         public class ConversationMessages
         {
-            SkypeMessage[] m;
-            Conversation n;
+            SkypeMessage[] messages;
+            Conversation conversation;
             public SkypeMessage[] Messages
             {
-                get { return m; }
-                set { m = value; }
+                get { return messages; }
+                set { messages = value; }
             }
             public Conversation Conversation
             {
-                get { return n; }
-                set { n = value; }
+                get { return conversation; }
+                set { conversation = value; }
             }
         }
 
@@ -1242,11 +1242,11 @@ namespace SkypeChatExporter
 
                 String[] ppnts = new String[0];
                 if (databaseType_ == DatabaseType.Skype7x_Desktop)
-                    ppnts = parseParticiapnts(result.Conversation.ConvoId.ToString());
+                    ppnts = parseParticipants(result.Conversation.ConvoId.ToString());
                 else if (databaseType_ == DatabaseType.Skype8x_Mobile)
-                    ppnts = parseParticiapnts('C'+result.Conversation.DisplayName);
+                    ppnts = parseParticipants('C'+result.Conversation.DisplayName);
                 else
-                    ppnts = parseParticiapnts(result.Conversation.DisplayName);
+                    ppnts = parseParticipants(result.Conversation.DisplayName);
 
                 if (result.Conversation.getType() == 19)
                 {
@@ -1905,8 +1905,8 @@ namespace SkypeChatExporter
             var item = this.listViewConversations.SelectedItems[0];
             // Example: "Ann Lee [alice]" gives a start just after " [" and stops at "]", giving
             // "alice".
-            int startOfDisplayName = item.Text.LastIndexOf(" [") + 2; //So " [" + offset...
-            Clipboard.SetText(item.Text.Substring(startOfDisplayName, item.Text.LastIndexOf("]") - startOfDisplayName));
+            int startOfUsername = item.Text.LastIndexOf(" [") + 2; //So " [" + offset...
+            Clipboard.SetText(item.Text.Substring(startOfUsername, item.Text.LastIndexOf("]") - startOfUsername));
         }
 
         private void copyGroupParticipantsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1917,11 +1917,11 @@ namespace SkypeChatExporter
             StringBuilder builder = new StringBuilder();
             String[] ppnts = new String[0];
             if (databaseType_ == DatabaseType.Skype7x_Desktop)
-                ppnts = parseParticiapnts(selected.ConvoId.ToString());
+                ppnts = parseParticipants(selected.ConvoId.ToString());
             else if (databaseType_ == DatabaseType.Skype8x_Mobile)
-                ppnts = parseParticiapnts('C'+selected.DisplayName);
+                ppnts = parseParticipants('C'+selected.DisplayName);
             else
-                ppnts = parseParticiapnts(selected.DisplayName);
+                ppnts = parseParticipants(selected.DisplayName);
             foreach (String name in ppnts)
             {
                 builder.Append(parseDisplayName(name) + ", ");
@@ -1940,11 +1940,11 @@ namespace SkypeChatExporter
             StringBuilder builder = new StringBuilder();
             String[] ppnts = new String[0];
             if (databaseType_ == DatabaseType.Skype7x_Desktop)
-                ppnts = parseParticiapnts(selected.ConvoId.ToString());
+                ppnts = parseParticipants(selected.ConvoId.ToString());
             else if (databaseType_ == DatabaseType.Skype8x_Mobile)
-                ppnts = parseParticiapnts('C' + selected.DisplayName);
+                ppnts = parseParticipants('C' + selected.DisplayName);
             else
-                ppnts = parseParticiapnts(selected.DisplayName);
+                ppnts = parseParticipants(selected.DisplayName);
             foreach (String name in ppnts)
             {
                 builder.Append(name + ", ");
