@@ -302,15 +302,15 @@ namespace SkypeChatExporter
                                                 // and 4 as "single contact".
                                                 if (!contactAvailable)
                                                 {
-                                                    int mode = lvi.ImageIndex = lvi.StateImageIndex = 4;
+                                                    lvi.ImageIndex = lvi.StateImageIndex = 4;
                                                 }
                                                 else if (messageCt >= thresholdMessageCt.Value)
                                                 {
-                                                    int mode = lvi.ImageIndex = lvi.StateImageIndex = 0;
+                                                    lvi.ImageIndex = lvi.StateImageIndex = 0;
                                                 }
                                                 else if (messageCt < thresholdMessageCt.Value)
                                                 {
-                                                    int mode = lvi.ImageIndex = lvi.StateImageIndex = 1;
+                                                    lvi.ImageIndex = lvi.StateImageIndex = 1;
                                                 }
                                                 // In Recent mode, zero-message conversations are
                                                 // dropped unless "Show dead conversations" is
@@ -361,7 +361,7 @@ namespace SkypeChatExporter
                                                 nm = nm.Substring(0, nm.LastIndexOf(','));
                                                 var lvi = new ListViewItem(nm);
                                                 lvi.Tag = c;
-                                                int mode = lvi.ImageIndex = lvi.StateImageIndex = 2;
+                                                lvi.ImageIndex = lvi.StateImageIndex = 2;
                                                 items.Add(lvi);
                                             }
                                         }
@@ -682,7 +682,6 @@ namespace SkypeChatExporter
                 {
                     try
                     {
-                        msg.IndexOf("<c ");
                         int ix = msg.IndexOf("s=\"");
                         string contact;
                         if (ix > -1)
@@ -978,10 +977,9 @@ namespace SkypeChatExporter
 
                         String json = rd["nsp_data"].ToString();
                         //Skype 8 stores its data as JSON
-                        String dName = rd["nsp_data"].ToString(); //Note this is a conversion of the "dn" (display name) JSON based first props/last props.
                         // Reads the "dn" value up to the next "\",\"" text. If the key is missing,
                         // this picks the wrong text or throws, and the catch then caches the id.
-                        dName = json.Substring(json.IndexOf("dn\":\"") + "dn\":\"".Length);
+                        String dName = json.Substring(json.IndexOf("dn\":\"") + "dn\":\"".Length); //Note this is a conversion of the "dn" (display name) JSON based first props/last props.
                         dName = dName.Substring(0, dName.IndexOf("\",\""));
 
 
@@ -1583,8 +1581,8 @@ namespace SkypeChatExporter
 
             // 0x1501 is EM_SETCUEBANNER. It sets the grey "Search" hint in the filter boxes. A
             // nonzero wParam keeps the hint visible while the box has focus.
-            SendMessage((IntPtr)this.messageFilterBox.Handle, 0x1501, 2, "Search");
-            SendMessage((IntPtr)this.contactFilterBox.Handle, 0x1501, 1, "Search");
+            SendMessage(this.messageFilterBox.Handle, 0x1501, 2, "Search");
+            SendMessage(this.contactFilterBox.Handle, 0x1501, 1, "Search");
             
             //Fix the group box toggle
             if (radioButton2.Checked)
