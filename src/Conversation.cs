@@ -36,7 +36,8 @@ namespace SkypeChatExporter
         public int ConvoId { get; set; }
 
         /// <summary>
-        /// Holds a DisplayType value; setType can overwrite it after construction.
+        /// Holds the conversation kind: 8 or 1 for a contact, 19 for a group, taken from the id
+        /// prefix or the desktop type column; setType can overwrite it after construction.
         /// </summary>
         private int type = 0;
         public Conversation(string _displayName, string _identity, string _type, string _convo_id, string _jsonData = null)

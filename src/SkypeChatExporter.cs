@@ -1672,10 +1672,10 @@ namespace SkypeChatExporter
         private bool fillUsers()
         {
             bool returnResult = false;
-            string APPDATA = System.Environment.GetEnvironmentVariable("APPDATA") + "\\Skype";
-            if (!Directory.Exists(APPDATA))
+            string skypeFolder = System.Environment.GetEnvironmentVariable("APPDATA") + "\\Skype";
+            if (!Directory.Exists(skypeFolder))
                 return returnResult;
-            string[] folders = System.IO.Directory.GetDirectories(APPDATA);
+            string[] folders = System.IO.Directory.GetDirectories(skypeFolder);
             foreach (string dir in folders)
             {
                 var username = new DirectoryInfo(dir);
